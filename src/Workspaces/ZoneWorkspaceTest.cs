@@ -151,5 +151,19 @@ namespace SCSFContrib.CompositeUI.WPF.FunctionalTest.Workspaces {
 
             Assert.AreSame(sp4Text, _zoneWorkspace.ActiveSmartPart);
         }
+
+        [Test]
+        public void ShowAndActivate_ShouldRefuseUnknownZoneAndSmartPart() {
+            base.ExecuteInSeparateAppDomain("ShowAndActivate_ShouldRefuseUnknownZoneAndSmartPart_DoWork");
+        }
+
+        void ShowAndActivate_ShouldRefuseUnknownZoneAndSmartPart_DoWork() {
+            ContentControl contentControl1 = new ContentControl();
+            ZoneWorkspace.SetZoneName(contentControl1, "zone1");
+            _zoneWorkspace.Content = contentControl1;
+
+            Assert.Throws<System.ArgumentException>(delegate { _zoneWorkspace.Show("abc", new ZoneSmartPartInfo("zone2")); });
+            Assert.Throws<System.ArgumentException>(delegate { _zoneWorkspace.Activate("abc"); });
+        }
     }
 }
