@@ -7,6 +7,6 @@ namespace SCSFContrib.CompositeUI.WPF.Workspaces {
             ZoneName = zoneName;
         }
 
-        public string ZoneName { get; private set; }
+        public string ZoneName { get; }
     }
 }
