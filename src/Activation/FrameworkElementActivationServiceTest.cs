@@ -39,6 +39,7 @@ namespace SCSFContrib.CompositeUI.WPF.FunctionalTest.Activation {
             Keyboard.Focus(textBox);
 
             Assert.AreEqual(WorkItemStatus.Active, _workItem.Status);
+            window.Close();
         }
 
         [Test]
@@ -68,6 +69,7 @@ namespace SCSFContrib.CompositeUI.WPF.FunctionalTest.Activation {
             Keyboard.Focus(menuItem);
 
             Assert.AreEqual(WorkItemStatus.Inactive, _workItem.Status);
+            window.Close();
         }
 
         [Test]
@@ -113,6 +115,7 @@ namespace SCSFContrib.CompositeUI.WPF.FunctionalTest.Activation {
             Keyboard.Focus(textBox2);
 
             Assert.AreEqual(WorkItemStatus.Active, _workItem.Status);
+            window.Close();
         }
     }
 }

@@ -87,6 +87,7 @@ namespace SCSFContrib.CompositeUI.WPF.FunctionalTest.Workspaces {
             Assert.IsFalse(contentControl2.IsFocused);
             Assert.IsFalse(contentControl3.IsFocused);
             Assert.IsTrue(contentControl4.IsFocused);
+            window.Close();
         }
 
         [Test]
@@ -150,6 +151,7 @@ namespace SCSFContrib.CompositeUI.WPF.FunctionalTest.Workspaces {
             contentControl1.Focus();
 
             Assert.AreSame(sp4Text, _zoneWorkspace.ActiveSmartPart);
+            window.Close();
         }
 
         [Test]
