@@ -23,8 +23,6 @@ namespace SCSFContrib.CompositeUI.WPF.FunctionalTest.Workspaces {
             owner.Loaded += delegate { 
                 Style style = new Style();
                 Window window = new Window();
-                // A pack URI built here but never passed to ApplyTo, so no icon is checked.
-                Uri windowIcon = new Uri("pack://application:,,,/Workspaces/Test.ico", UriKind.RelativeOrAbsolute);
                 _windowSmartPartInfo.IsModal = true;
                 _windowSmartPartInfo.Width = 200;
                 _windowSmartPartInfo.Height = 300;
